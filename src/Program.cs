@@ -59,7 +59,7 @@ namespace ConsoleApplication1
             Console.WriteLine("Map dimensions:  : " + mapWidth + " x " + mapHeight);
             Console.WriteLine("Field dimensions : " + fieldWidth + " x " + fieldHeight);
             Console.WriteLine("Events per level : " + eventsPerLevel);
-            Console.WriteLine("Sources per level: " + totalGameLevels + " + (key & lock)");
+            Console.WriteLine("Sources per level: " + (eventsPerLevel - 2) + " + (key & lock)");
             Console.WriteLine("");
 
             //Calculate the middle square of the field.
