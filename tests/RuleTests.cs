@@ -46,6 +46,7 @@ namespace ConsoleApplication1.Tests
         [Fact]
         public void RouteFinderJoinsTheStartToAReachableScreen()
         {
+            // On a 4 x 3 map, screen 11 (level 2) must reach screen 1 (level 1, already reachable), four steps away.
             ArrayList screens = Screens(12);
             At(screens, 1).setEventAllocated(2, 1);
             At(screens, 1).setEventReachable();
