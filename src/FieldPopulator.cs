@@ -19,6 +19,8 @@ namespace ConsoleApplication1
         private int fieldArea;
         private MapScreen neighbourScreen;
         private int screenToCheck;
+        // One generator for every draw: generators made in quick succession share a clock seed.
+        private static Random random = new Random();
 
         public FieldPopulator(MapScreen thisScreen, ArrayList screenArray,
                            int fieldWidth, int fieldHeight, int fieldArea, int totalGameObstacles, 
@@ -119,7 +121,7 @@ namespace ConsoleApplication1
                 {
                     for (i = 0; i < fieldArea; i++)
                     {
-                        if (MapOrganiser.fringeRight(i, fieldWidth, fieldArea))
+                        if (MapOrganiser.fringeDown(i, fieldWidth, fieldArea))
                         {
                             if (neighbourScreen.getSquare(i) == 2 || neighbourScreen.getSquare(i) == 1)
                             {
@@ -200,8 +202,8 @@ namespace ConsoleApplication1
                 // event, else ArrayList throws ArgumentOutOfRangeException.
                 alsoBlockedEntrances = new FieldRouteFinder((int)keySquares[0], square, fringeSquares, fieldWidth, fieldHeight, fieldArea);
 
-                Random generateCandidate = new Random();
-                Random generateCluster = new Random();
+                Random generateCandidate = random;
+                Random generateCluster = random;
 
                 // Only a placement that keeps every route leaves this loop, and there is no other
                 // exit. Each outer round therefore adds exactly one obstacle.
@@ -279,7 +281,7 @@ namespace ConsoleApplication1
         /// </summary>
         private int getObstacle () 
         {
-            Random generateObstacle = new Random();
+            Random generateObstacle = random;
             int value = generateObstacle.Next(totalGameObstacles);
             return value + 3;
         }
@@ -311,7 +313,7 @@ namespace ConsoleApplication1
         private int getRandomExit(int exit)
         {
             bool validExit;
-            Random generateCandidate = new Random();
+            Random generateCandidate = random;
             int candidate;
             do
             {

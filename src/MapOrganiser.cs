@@ -123,14 +123,14 @@ namespace ConsoleApplication1
         }
 
         /// <summary>
-        /// With width 10 and area 100, this refuses 0, 9, 89 and 99.
+        /// With width 10 and area 100, this refuses 0, 9, 90 and 99.
         /// </summary>
         public static bool checkCorners(int i, int fieldWidth, int fieldArea)
         {
             if (i == 0) { return false; }
             if (i == fieldArea - 1) { return false; }
             if (i == fieldWidth - 1) { return false; }
-            if (i == fieldArea - fieldWidth -1) { return false; }
+            if (i == fieldArea - fieldWidth) { return false; }
             return true;
         }
     }

@@ -126,10 +126,10 @@ namespace ConsoleApplication1
                 //key to that event and make it easily reachable in pathfinding.
                 for (int x = 0; x < mapArea; x++)
                 {
-                    // This scans in index order and marks only the first level-1 screen holding
-                    // event 2 as reachable, so route finding below skips that screen.
+                    // This scans in index order and marks only the first level-1 key screen (event
+                    // eventsPerLevel - 1) as reachable, so route finding below skips that screen.
                     MapScreen currentScreen = (MapScreen)screenArray[x];
-                    if (currentScreen.getLevel() == 1 && currentScreen.getEvent() == 2)        
+                    if (currentScreen.getLevel() == 1 && currentScreen.getEvent() == eventsPerLevel - 1)        
                     {
                         currentScreen.setEventReachable();
                         break;

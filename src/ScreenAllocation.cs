@@ -14,6 +14,8 @@ namespace ConsoleApplication1
         private bool eventPlacementReset;
         private ArrayList screenArray = new ArrayList();
         private ArrayList unavailableArray = new ArrayList();
+        // One generator for every pick: generators made in quick succession share a clock seed.
+        private static Random random = new Random();
 
         public ScreenAllocation(int totalGameLevels, int eventsPerLevel, int mapWidth, int mapArea, ArrayList screenArray)
         {
@@ -144,7 +146,7 @@ namespace ConsoleApplication1
             int randomScreen;
             do
             {
-                Random currentRandom = new Random();
+                Random currentRandom = random;
                 randomScreen = currentRandom.Next(mapArea - 1);
                 randomScreen++;
                 if (!((MapScreen)screenArray[randomScreen]).getEventAllocated())

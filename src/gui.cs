@@ -611,12 +611,14 @@ namespace ConsoleApplication1
 
         /// <summary>
         /// button2 starts disabled because radioPressed is 0 until a preset radio button is
-        /// checked. The images load from paths relative to the working directory, and
-        /// PictureBox.Load throws if a file is missing.
+        /// checked. button1 starts as checkRatio sets it for the starting values; the welcome
+        /// text then replaces its message. The images load from paths relative to the working
+        /// directory, and PictureBox.Load throws if a file is missing.
         /// </summary>
         public gui()
         {
             this.InitializeComponent();
+            this.checkRatio();
             this.description.Text = "Welcome to the Random Terrain game environment builder v1.0. " +
                 Environment.NewLine + Environment.NewLine + "Select one of the preset configurations, or create your own by " +
                 "changing the fields to the left. When you are done, press 'Create' and your environment will be " +
@@ -957,7 +959,7 @@ Environment.NewLine+" values: 1 - 6 ";
 "here might be a time challenge where the player has to unlock all levels as quickly as possible."+Environment.NewLine+Environment.NewLine+
 "Map: 20 x 6"+Environment.NewLine+
 "Field: 8 x 5"+Environment.NewLine+
-"Levels: 6"+Environment.NewLine+
+"Levels: 5"+Environment.NewLine+
 "Events: 6"+Environment.NewLine+
 "Space: 4"+Environment.NewLine+
 "Variety: 3"+Environment.NewLine;

@@ -42,7 +42,8 @@ namespace ConsoleApplication1.Tests
         {
             Assert.StartsWith("Welcome to the Random Terrain", Description());
             Assert.False(Find<Button>(window, "button2").Enabled);
-            Assert.True(Find<Button>(window, "button1").Enabled);
+            // The starting 3 levels of 3 events are more than 36% of the 6 x 4 map's 24 screens.
+            Assert.False(Find<Button>(window, "button1").Enabled);
         }
 
         [Fact]

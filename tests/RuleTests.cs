@@ -90,6 +90,14 @@ namespace ConsoleApplication1.Tests
         }
 
         [Fact]
+        public void CheckCornersRefusesOnlyTheFourCorners()
+        {
+            // A 10 x 10 field: corners 0, 9, 90 and 99; 89 ends the row above the last.
+            Assert.Equal(new[] { false, false, false, false, true, true, true },
+                new[] { 0, 9, 90, 99, 89, 10, 91 }.Select(square => MapOrganiser.checkCorners(square, 10, 100)));
+        }
+
+        [Fact]
         public void ArrangeExitsPairsTheFacingSides()
         {
             // A 3 x 3 map: screen 4 is joined to 1 above, 5 right, 7 below and 3 left; 0 and 8 are not neighbours.
@@ -170,6 +178,18 @@ namespace ConsoleApplication1.Tests
             Assert.Contains(right, reached);
             Assert.All(reached.Where(square => square < 7 || square >= 28 || square % 7 == 0 || square % 7 == 6),
                 square => Assert.Contains(square, new[] { column, right }));
+
+            // Filled lower screen first, the upper screen's down exit takes the column of the lower screen's up exit.
+            ArrayList reversed = Screens(4);
+            At(reversed, 0).setEventAllocated(3, 1);
+            At(reversed, 1).setLevel(1);
+            At(reversed, 2).setEventAllocated(1, 1);
+            MapOrganiser.arrangeExits(At(reversed, 1), At(reversed, 0), 2, 1);
+            MapOrganiser.arrangeExits(At(reversed, 2), At(reversed, 0), 2, 1);
+            new FieldPopulator(At(reversed, 2), reversed, 7, 5, 35, 3, 2, 2, 17, 4);
+            new FieldPopulator(At(reversed, 0), reversed, 7, 5, 35, 3, 2, 2, 17, 4);
+            int upExit = Enumerable.Range(1, 5).Single(square => At(reversed, 2).getSquare(square) == 1 || At(reversed, 2).getSquare(square) == 2);
+            Assert.Contains(At(reversed, 0).getSquare(upExit + 28), new[] { 1, 2 });
         }
 
         [Fact]
