@@ -202,18 +202,15 @@ namespace ConsoleApplication1
                 // event, else ArrayList throws ArgumentOutOfRangeException.
                 alsoBlockedEntrances = new FieldRouteFinder((int)keySquares[0], square, fringeSquares, fieldWidth, fieldHeight, fieldArea);
 
-                Random generateCandidate = random;
-                Random generateCluster = random;
-
                 // Only a placement that keeps every route leaves this loop, and there is no other
                 // exit. Each outer round therefore adds exactly one obstacle.
                 while (true)
                 {
-                    int randomSquare = generateCandidate.Next(fieldArea);
+                    int randomSquare = random.Next(fieldArea);
                     // Next(cluster) gives 0 to cluster - 1. A draw of 0 lets the obstacle go
                     // anywhere, while any other draw limits it to fringe squares. With cluster 4,
                     // one draw in four is unlimited.
-                    randomCluster = generateCluster.Next(cluster);
+                    randomCluster = random.Next(cluster);
                     if (checkTileAvailable(randomSquare))
                     {
                         candidate = randomSquare;
@@ -281,8 +278,7 @@ namespace ConsoleApplication1
         /// </summary>
         private int getObstacle () 
         {
-            Random generateObstacle = random;
-            int value = generateObstacle.Next(totalGameObstacles);
+            int value = random.Next(totalGameObstacles);
             return value + 3;
         }
 
@@ -313,12 +309,11 @@ namespace ConsoleApplication1
         private int getRandomExit(int exit)
         {
             bool validExit;
-            Random generateCandidate = random;
             int candidate;
             do
             {
                 validExit = false;
-                candidate = generateCandidate.Next(fieldArea);
+                candidate = random.Next(fieldArea);
                 if (MapOrganiser.checkCorners(candidate, fieldWidth, fieldArea))
                 {
                     switch (exit)

@@ -82,7 +82,6 @@ namespace ConsoleApplication1
             for (int x = 0; x < mapArea; x++)
             {
                 screenArray.Add(new MapScreen(square, x));
-                MapScreen currentScreen = (MapScreen)screenArray[x];
             }
 
             //Find and allocate map screens for each event set.
@@ -203,7 +202,7 @@ namespace ConsoleApplication1
                 if (currentScreen.getLevel() > 0)
                 {
                     // The populator instance is not stored; only its construction is used here.
-                    FieldPopulator populateField = new FieldPopulator(currentScreen, screenArray, fieldWidth, fieldHeight, fieldArea, totalGameObstacles, mapWidth, cluster, keyPosition, mapArea);
+                    new FieldPopulator(currentScreen, screenArray, fieldWidth, fieldHeight, fieldArea, totalGameObstacles, mapWidth, cluster, keyPosition, mapArea);
                     Console.WriteLine("   > Generating map screen: " + currentScreen.getName() + " / " + mapArea);
                 }
             }
@@ -376,19 +375,19 @@ namespace ConsoleApplication1
                                                 xmlData = "Source" + currentScreen.getLevel();
                                             }
                                         }
-                                        else if (MapOrganiser.fringeDown(squareIndex, fieldWidth, fieldArea) == true)
+                                        else if (MapOrganiser.fringeDown(squareIndex, fieldWidth, fieldArea))
                                         {
                                             xmlData = "Exit" + currentScreen.getExitUp();
                                         }
-                                        else if (MapOrganiser.fringeLeft(squareIndex, fieldWidth, fieldArea) == true)
+                                        else if (MapOrganiser.fringeLeft(squareIndex, fieldWidth, fieldArea))
                                         {
                                             xmlData = "Exit" + currentScreen.getExitRight();
                                         }
-                                        else if (MapOrganiser.fringeUp(squareIndex, fieldWidth, fieldArea) == true)
+                                        else if (MapOrganiser.fringeUp(squareIndex, fieldWidth, fieldArea))
                                         {
                                             xmlData = "Exit" + currentScreen.getExitDown();
                                         }
-                                        else if (MapOrganiser.fringeRight(squareIndex, fieldWidth, fieldArea) == true)
+                                        else if (MapOrganiser.fringeRight(squareIndex, fieldWidth, fieldArea))
                                         {
                                             xmlData = "Exit" + currentScreen.getExitLeft();
                                         }

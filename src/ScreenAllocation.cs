@@ -130,7 +130,7 @@ namespace ConsoleApplication1
             }
             if (!already)
             {
-                unavailableArray.Add((int)problemScreen);
+                unavailableArray.Add(problemScreen);
             }
         }
 
@@ -146,8 +146,7 @@ namespace ConsoleApplication1
             int randomScreen;
             do
             {
-                Random currentRandom = random;
-                randomScreen = currentRandom.Next(mapArea - 1);
+                randomScreen = random.Next(mapArea - 1);
                 randomScreen++;
                 if (!((MapScreen)screenArray[randomScreen]).getEventAllocated())
                 {

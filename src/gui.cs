@@ -689,41 +689,35 @@ namespace ConsoleApplication1
         /// </summary>
         private void g_mapHeight_ValueChanged(object sender, EventArgs e)
         {
-            int myValue = (int)g_mapHeight.Value;
-            mapHeight = myValue;
+            mapHeight = (int)g_mapHeight.Value;
             this.checkRatio();
         }
 
         private void g_mapWidth_ValueChanged(object sender, EventArgs e)
         {
-            int myValue = (int)g_mapWidth.Value;
-            mapWidth = myValue;
+            mapWidth = (int)g_mapWidth.Value;
             this.checkRatio();
         }
 
         private void g_fieldWidth_ValueChanged(object sender, EventArgs e)
         {
-            int myValue = (int)g_fieldWidth.Value;
-            fieldWidth = myValue;
+            fieldWidth = (int)g_fieldWidth.Value;
         }
 
         private void g_fieldHeight_ValueChanged(object sender, EventArgs e)
         {
-            int myValue = (int)g_fieldHeight.Value;
-            fieldHeight = myValue;
+            fieldHeight = (int)g_fieldHeight.Value;
         }
 
         private void g_sources_ValueChanged(object sender, EventArgs e)
         {
-            int myValue = (int)g_sources.Value;
-            eventsPerLevel = myValue;
+            eventsPerLevel = (int)g_sources.Value;
             this.checkRatio();
         }
 
         private void g_levels_ValueChanged(object sender, EventArgs e)
         {
-            int myValue = (int)g_levels.Value;
-            totalGameLevels = myValue;
+            totalGameLevels = (int)g_levels.Value;
             this.checkRatio();
         }
         /// <summary>
@@ -731,14 +725,12 @@ namespace ConsoleApplication1
         /// </summary>
         private void g_cluster_ValueChanged(object sender, EventArgs e)
         {
-            int myValue = (int)g_cluster.Value;
-            cluster = myValue;
+            cluster = (int)g_cluster.Value;
         }
 
         private void g_variety_ValueChanged(object sender, EventArgs e)
         {
-            int myValue = (int)g_variety.Value;
-            totalGameObstacles = myValue;
+            totalGameObstacles = (int)g_variety.Value;
         }
         /// <summary>
         /// Blocks the custom Create button when levels times events per level exceeds 36% of the
@@ -748,8 +740,6 @@ namespace ConsoleApplication1
         /// </summary>
         private void checkRatio() 
         {
-            double total =  eventsPerLevel;
-            total = total + 2;
             // Integer product compared against a double, so the limit is fractional and the test
             // is strict: an exact tie still passes.
             if (((eventsPerLevel +2) * totalGameLevels) > 0.36 * (mapHeight * mapWidth))
