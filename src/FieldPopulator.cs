@@ -24,7 +24,7 @@ namespace ConsoleApplication1
 
         public FieldPopulator(MapScreen thisScreen, ArrayList screenArray,
                            int fieldWidth, int fieldHeight, int fieldArea, int totalGameObstacles, 
-                           int mapWidth, int cluster, int eventIdentifier, int mapArea)
+                           int mapWidth, int cluster, int eventSquare, int mapArea)
         {
             this.square = new int[fieldArea];
             this.fieldWidth = fieldWidth;
@@ -186,10 +186,10 @@ namespace ConsoleApplication1
             { identifyFringeSquare(j); }
 
 
-            if (thisScreen.getEvent() > 0) { square[eventIdentifier] = 1; keySquares.Add(eventIdentifier); }
+            if (thisScreen.getEvent() > 0) { square[eventSquare] = 1; keySquares.Add(eventSquare); }
 
             int candidate;
-            bool placementSuccess;
+            bool placementUndone;
             FieldRouteFinder alsoBlockedEntrances;
             KeyRouteFinder tryFindingOptimumRoute;
             
@@ -215,13 +215,13 @@ namespace ConsoleApplication1
                     {
                         candidate = randomSquare;
                         square[candidate] = getObstacle();
-                        placementSuccess = false;
+                        placementUndone = false;
                         // With a single key square this loop never runs, so every placement is
                         // kept.
-                        for (int screenCounter = 1; screenCounter < keySquares.Count; screenCounter++)
+                        for (int keyCounter = 1; keyCounter < keySquares.Count; keyCounter++)
                         {
                             int firstEx = (int)keySquares[0];
-                            int secondEx = (int)keySquares[screenCounter];
+                            int secondEx = (int)keySquares[keyCounter];
                             tryFindingOptimumRoute = new KeyRouteFinder(firstEx, secondEx, square, fringeSquares, fieldWidth, fieldHeight, fieldArea);
                             if (!tryFindingOptimumRoute.reachingKeySquares())
                             {
@@ -229,11 +229,11 @@ namespace ConsoleApplication1
                                 // undone. That tile is never tried again.
                                 square[candidate] = 0;
                                 unblockableSquares.Add(candidate);
-                                placementSuccess = true;
-                                screenCounter = keySquares.Count;
+                                placementUndone = true;
+                                keyCounter = keySquares.Count;
                             }
                         }
-                        if (!placementSuccess)
+                        if (!placementUndone)
                         {
                             break;
                         }
@@ -288,12 +288,12 @@ namespace ConsoleApplication1
         /// </summary>
         private void identifyFringeSquare(int i)
         {
-            bool beenVisited = false;
+            bool isKeySquare = false;
             for (int counter = 0; counter < keySquares.Count; counter++)
-            { if ((int)keySquares[counter] == i) { beenVisited = true; } }
+            { if ((int)keySquares[counter] == i) { isKeySquare = true; } }
 
 
-            if (beenVisited == false)
+            if (isKeySquare == false)
             { 
                 if (MapOrganiser.fringeUp(i, fieldWidth, fieldArea)) { fringeSquares.Add(i); }
                 else if (MapOrganiser.fringeRight(i, fieldWidth, fieldArea)) { fringeSquares.Add(i); }

@@ -75,12 +75,12 @@ namespace ConsoleApplication1
         /// A match sets both flags. routeAvailable then stops all further queueing through
         /// agentEligibility.
         /// </summary>
-        private void checkIfFringeSquare(int agentScreen, ArrayList fringeSquares)
+        private void checkIfFringeSquare(int agentSquare, ArrayList fringeSquares)
 
         {
             for (int checkCounter = 0; checkCounter < fringeSquares.Count; checkCounter++)
             {
-                if ((int)fringeSquares[checkCounter] == agentScreen)
+                if ((int)fringeSquares[checkCounter] == agentSquare)
                 {
                     fringeSquareContact = true;
                     routeAvailable = true;

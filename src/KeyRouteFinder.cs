@@ -89,9 +89,9 @@ namespace ConsoleApplication1
         }
 
 
-        private void checkIfKeySquare(int agentScreen, int destinationSquare)
+        private void checkIfKeySquare(int agentSquare, int destinationSquare)
         {
-            if (agentScreen == destinationSquare)
+            if (agentSquare == destinationSquare)
             {
                 routeAvailable = true;
             }

@@ -34,7 +34,7 @@ namespace ConsoleApplication1
                     bool recheckScreen;
                     int randomScreen;
 
-                    //The number of possible map screens is System.Int32.mapArea - 1.
+                    //The number of possible map screens is mapArea - 1.
                     //Need to take into account that map screens do not have a 0 value.
 
                     do

@@ -247,7 +247,7 @@ namespace ConsoleApplication1
             this.fieldWidthLabel.Size = new System.Drawing.Size(35, 13);
             this.fieldWidthLabel.TabIndex = 2;
             this.fieldWidthLabel.Text = "Width";
-            this.fieldWidthLabel.Click += new System.EventHandler(this.label11_Click);
+            this.fieldWidthLabel.Click += new System.EventHandler(this.fieldWidthLabel_Click);
             // g_fieldHeight
             this.g_fieldHeight.Location = new System.Drawing.Point(78, 42);
             this.g_fieldHeight.Maximum = new decimal(new int[] {
@@ -377,7 +377,7 @@ namespace ConsoleApplication1
             this.sourcesLabel.Size = new System.Drawing.Size(46, 13);
             this.sourcesLabel.TabIndex = 2;
             this.sourcesLabel.Text = "Sources";
-            this.sourcesLabel.Click += new System.EventHandler(this.label4_Click);
+            this.sourcesLabel.Click += new System.EventHandler(this.sourcesLabel_Click);
             // g_levels
             this.g_levels.Location = new System.Drawing.Point(78, 17);
             this.g_levels.Maximum = new decimal(new int[] {
@@ -763,10 +763,7 @@ namespace ConsoleApplication1
 
         }
         
-        /// <summary>
-        /// Shows the Sources help; wired to sourcesLabel.Click.
-        /// </summary>
-        private void label4_Click(object sender, EventArgs e)
+        private void sourcesLabel_Click(object sender, EventArgs e)
         {
              this.description.Text="Sources"
                  +Environment.NewLine +Environment.NewLine+"Each level has one key that needs to be used on a lock."+
@@ -790,10 +787,7 @@ namespace ConsoleApplication1
             this.pictureBox.Load("images/mapWidth.png");
         }
 
-        /// <summary>
-        /// Shows the Field Width help; wired to fieldWidthLabel.Click.
-        /// </summary>
-        private void label11_Click(object sender, EventArgs e)
+        private void fieldWidthLabel_Click(object sender, EventArgs e)
         {
             this.description.Text="Field Width" +Environment.NewLine+Environment.NewLine+"Decide the "+
 "number of tiles you would like each play field to span. You can have a really broad game field in "+
